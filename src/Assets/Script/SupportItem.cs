@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class SupportItem : MonoBehaviour
+{
+    public GameObject smokePrefab;
+    public int damage;
+    Player player;
+    private void Start(){
+        player = GameObject.Find("Player").GetComponent<Player>();
+    }
+    void OnTriggerEnter2D (Collider2D collider) {
+        if (collider.tag == "Meteor")
+        {
+           Meteor meteor = collider.GetComponent<Meteor>();
+           Vector3 position = collider.transform.position;
+           position.Set(position.x + 0.25f, position.y, position.z);
+           meteor.transform.position = position;
+           meteor.meteor_Hp -= damage;
+            if(meteor.meteor_Hp <= 0){
+                SoundMgr.inst.ShotSound(2);
+                collider.gameObject.SetActive(false);
+                GameObject smokeEffect = Instantiate(smokePrefab, meteor.transform.position, Quaternion.identity);
+                meteor.MonsterDie();
+                Destroy(smokeEffect, 1f);
+                player.ScoreAdd(2);
+            }
+        }
+    }
+}
