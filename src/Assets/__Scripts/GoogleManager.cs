@@ -7,7 +7,6 @@ using GooglePlayGames;
 using GooglePlayGames.BasicApi;
 using UnityEngine.Advertisements;
 using Spine.Unity;
-using I2.Loc;
 
 public class GoogleManager : MonoBehaviour
 {

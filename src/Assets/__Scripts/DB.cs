@@ -1,0 +1,7 @@
+public class DB
+{
+    public enum IsBuyType
+    {
+        Buy = 2,
+    }
+}

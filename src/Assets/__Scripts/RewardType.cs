@@ -1,0 +1,6 @@
+public enum RewardType
+{
+    Character,
+    Pet,
+    Stage,
+}
