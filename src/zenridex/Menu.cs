@@ -569,7 +569,7 @@ public class Menu : MonoBehaviour
 
         googleManager.ScoreAchievement(totalScore);
         googleManager.DeadAchievement(player.achievement_DeadCount);
-        googleManager.DeadAchievement(player.achievement_Coin);
+        googleManager.CoinAchievement(player.achievement_Coin);
         googleManager.DeliveryOkAchievement(house.achievement_DeliveryOkCount);
         googleManager.DeliveryFailAchievement(house.achievement_DeliveryfailCount);
 

@@ -118,7 +118,7 @@ public class Key : MonoBehaviour
 
             if (key == 1)
             {
-                player.bonusImg[i].GetComponent<UnityEngine.UI.Image>().color = new Color(1, 1, 1, 200 / 255f);
+                player.bonusImg[i].color = new Color(1, 1, 1, 200 / 255f);
                 player.bonusCount++;
             }
         }
