@@ -144,7 +144,7 @@ public class MainScene
         GameObject playerObj = Make("Player", null, true, -5, 1.25f);
         playerObj.tag = "Player";
         player = Add<Player>(playerObj);
-        Collider(playerObj);
+        Add<Rigidbody2D>(playerObj);
         GameObject petObj = Make("Pet", null, true, -7, 2.25f);
         pet = Add<Pet>(petObj);
         GameObject houseObj = Make("House");
@@ -170,12 +170,15 @@ public class MainScene
         // ---- world: the ninja, the pet, the pools ----
         GameObject dummy = Make("Dummy", null, true, -5, 1.25f);
         player.player = Enumerable.Range(0, 20).Select(i => Skeleton("Ninja" + i.ToString("00"), playerObj, "move_idle").gameObject).ToArray();
+        foreach (GameObject ninja in player.player) Collider(ninja);
         player.take = Skeleton("Take", playerObj, "0_idle_5", true, -0.6f, 0);
         player.magnet = Make("Magnet", playerObj, false);
+        Add<Rigidbody2D>(player.magnet);
         Magnet magnet = Add<Magnet>(player.magnet);
         magnet.player = playerObj;
         Collider(player.magnet, 4, 4);
         player.shield = Make("Shield", playerObj, false);
+        Add<Rigidbody2D>(player.shield);
         Shield shield = Add<Shield>(player.shield);
         shield.player = playerObj;
         Collider(player.shield, 2.5f, 2.5f);
@@ -286,7 +289,7 @@ public class MainScene
         house.pet = pet;
 
         disMachine.house = house;
-        disMachine.speed = 500;
+        disMachine.speed = 250;
         disMachine.disBar = disBar;
         disBar.disMachine = disMachine;
         disBar.speed = 5;
@@ -422,7 +425,10 @@ public class MainScene
         textChange.continuePlayCoin = Label("Text", Btn("CoinIcon_Shadow", menu.ContinuePanel, true, menu.ContinueCoin).gameObject, "50");
         textChange.continuePlayMovie = Label("Text", Btn("Movie", menu.ContinuePanel, true, menu.ContinueMovie).gameObject);
         Btn("Close", menu.ContinuePanel, true, menu.ContinueBack);
-        Add<Image>(Make("Cover", menu.ContinuePanel, false));
+        Image cover = Add<Image>(Make("Cover", menu.ContinuePanel, false));
+        ((RectTransform)cover.transform).sizeDelta = new Vector2(200, 100);
+        menu.ContinuePanel.transform.Find("CoinIcon_Shadow").localPosition = cover.transform.localPosition = new Vector3(0, -60, 0);
+        menu.ContinuePanel.transform.Find("Movie").localPosition = new Vector3(0, -180, 0);
 
         // ---- UI: result ----
         menu.ResultPanel = Make("ResultPanel", canvas, false);
@@ -477,6 +483,7 @@ public class MainScene
         UnityAction[] banners = { textChange.Banner1, textChange.Banner2, textChange.Banner3, textChange.Banner4 };
         textChange.bammerBase = Enumerable.Range(0, 4).Select(i => Btn("Banner" + (i + 1), menu.pictoBanner, true, banners[i]).GetComponent<Image>()).ToArray();
         textChange.bannerGlobal = Blanks<Sprite>("banner_global", 4);
+        for (int i = 0; i < 4; i++) textChange.bammerBase[i].sprite = textChange.bannerGlobal[i];
         textChange.bannerKr = Blanks<Sprite>("banner_kr", 3);
         textChange.otherLang = Blank<Font>("other_lang");
 

@@ -56,15 +56,25 @@ namespace UnityEngine
             return !Runtime.quit;
         }
 
-        // presses the Button on the active object NAME; a button drawn over it (a child) takes the press
+        // presses the Button on the active object NAME in the next frame; a button drawn over it (a child) takes the press
         static void Click(string name, TextWriter output)
         {
             GameObject target = GameObject.Find(name);
             Button button = target == null ? null : Subtree(target).Where(g => g.activeInHierarchy)
                 .Select(g => g.GetComponent<Button>()).LastOrDefault(b => b != null);
             if (button == null) output.WriteLine("no button " + name);
-            else if (!button.enabled) output.WriteLine("button " + name + " does not answer");
-            else button.onClick.Invoke();
+            else if (!button.enabled || Covered(button.transform)) output.WriteLine("button " + name + " does not answer");
+            else Runtime.Step(button.onClick.Invoke);
+        }
+
+        // a later active sibling image whose rect holds the button's place is drawn over it and takes the press
+        static bool Covered(Transform t)
+        {
+            if (t.parent == null) return false;
+            var siblings = t.parent.children;
+            return siblings.Skip(siblings.IndexOf(t) + 1).Any(s => s.gameObject.activeSelf && s.GetComponent<Image>() != null
+                && Math.Abs(s.localPosition.x - t.localPosition.x) * 2 < ((RectTransform)s).sizeDelta.x
+                && Math.Abs(s.localPosition.y - t.localPosition.y) * 2 < ((RectTransform)s).sizeDelta.y);
         }
 
         static System.Collections.Generic.IEnumerable<GameObject> Subtree(GameObject go)
@@ -85,10 +95,12 @@ namespace UnityEngine
                     if (g.GetComponent<Graphic>()?.color.a == 0f) continue;
                     string text = g.GetComponent<Text>()?.text;
                     string anim = g.GetComponent<SkeletonAnimation>()?.AnimationName ?? g.GetComponent<SkeletonGraphic>()?.AnimationState.Current;
+                    Sprite sprite = g.GetComponent<Image>()?.sprite ?? g.GetComponent<SpriteRenderer>()?.sprite;
                     AudioSource audio = g.GetComponent<AudioSource>();
                     string line = "  " + Runtime.PathOf(g)
                         + (text != null ? " \"" + text + "\"" : "")
                         + (anim != null ? " [" + anim + "]" : "")
+                        + (sprite != null ? " <" + sprite.name + ">" : "")
                         + (audio != null && audio.isPlaying ? " playing " + audio.clip?.name : "");
                     if (root.name == "Canvas") ui.AppendLine(line);
                     else if (g.components.Count > 1) world.AppendLine(line + " " + g.transform.position);

@@ -182,5 +182,8 @@ namespace UnityEngine
         internal override Component CloneFor(GameObject owner) { throw new InvalidOperationException(); }
     }
 
-    public class RectTransform : Transform { }
+    public class RectTransform : Transform
+    {
+        public Vector2 sizeDelta;
+    }
 }

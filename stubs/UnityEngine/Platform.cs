@@ -144,4 +144,7 @@ namespace UnityEngine
     }
 
     public class BoxCollider2D : Collider2D { }
+
+    // trigger messages of the colliders on this object and its children also reach this object
+    public class Rigidbody2D : Component { }
 }

@@ -160,12 +160,15 @@ namespace UnityEngine
             }
         }
 
-        public static void Step()
+        // one frame; `events` are the frame's input events (a press), run after the pending Starts
+        public static void Step(Action events = null)
         {
             if (!started) Begin();
             frame++;
             gameTime += Time.deltaTime;
             StartPass();
+            try { events?.Invoke(); }
+            catch (Exception e) { Report(e); }
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour mb && mb.started && mb.enabled && Live(mb)) Send(mb, "Update");
             RunCoroutines();
@@ -366,6 +369,14 @@ namespace UnityEngine
             return Math.Abs(pa.x - pb.x) * 2 < a.size.x + b.size.x && Math.Abs(pa.y - pb.y) * 2 < a.size.y + b.size.y;
         }
 
+        // to the collider's object, and to the object of the body it belongs to
+        static void TriggerEnter(Collider2D self, Collider2D other)
+        {
+            GameObject body = self.GetComponentInParent<Rigidbody2D>()?.gameObject;
+            foreach (GameObject go in body == null || body == self.gameObject ? new[] { self.gameObject } : new[] { self.gameObject, body })
+                foreach (Component c in go.components.ToArray()) if (c is MonoBehaviour) Send(c, "OnTriggerEnter2D", other);
+        }
+
         static void Triggers()
         {
             var live = components.OfType<Collider2D>().Where(c => c.enabled && Live(c)).ToList();
@@ -377,8 +388,8 @@ namespace UnityEngine
                     if (a.gameObject == b.gameObject || !Overlap(a, b)) continue;
                     now.Add((a, b));
                     if (touching.Contains((a, b)) || !Live(a) || !Live(b)) continue;
-                    foreach (Component c in a.gameObject.components.ToArray()) if (c is MonoBehaviour) Send(c, "OnTriggerEnter2D", b);
-                    foreach (Component c in b.gameObject.components.ToArray()) if (c is MonoBehaviour) Send(c, "OnTriggerEnter2D", a);
+                    TriggerEnter(a, b);
+                    TriggerEnter(b, a);
                 }
             touching = now;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -44,6 +45,44 @@ public abstract class GameTest : IDisposable
     }
 
     protected static string Screen() { return CommandPlayer.Screen(); }
+
+    protected static void Saved(string key, int value) { PlayerPrefs.SetInt(key, value); PlayerPrefs.Save(); }
+
+    // the title, then StartBtn, until the ninja has flown to the start and taken control; spare hp unless `hp` says
+    protected MainScene StartRun(int hp = 1000)
+    {
+        Start();
+        Type("wait 8\nclick StartBtn");
+        scene.player.player_hp = hp;
+        Assert.True(WaitFor(() => scene.player.control, 10));
+        return scene;
+    }
+
+    protected static bool WaitFor(Func<bool> done, float seconds = 30)
+    {
+        for (int i = 0; i < seconds * 60 && !done(); i++) Runtime.Step();
+        return done();
+    }
+
+    // a finger drag that brings the ninja onto a world point (the drag times the ninja's speed)
+    protected void FlyTo(Vector3 target)
+    {
+        Vector3 d = target - scene.player.transform.position;
+        float s = scene.player.speed;
+        float x = 640 + d.x / s / (Camera.Right - Camera.Left) * Camera.Width;
+        float y = 360 + d.y / s / (Camera.Top - Camera.Bottom) * Camera.Height;
+        Type(FormattableString.Invariant($"touch 640 360\nmove {x} {y}"));
+    }
+
+    // waits for an active object of the tag inside the field, then flies onto it
+    protected GameObject Catch(string tag, Func<GameObject, bool> which = null, float seconds = 30)
+    {
+        GameObject found = null;
+        Assert.True(WaitFor(() => (found = GameObject.FindGameObjectsWithTag(tag).FirstOrDefault(g =>
+            g.transform.position.x > -4 && g.transform.position.x < 7 && (which == null || which(g)))) != null, seconds));
+        FlyTo(found.transform.position + new Vector3(-0.2f, 0, 0));
+        return found;
+    }
 
     protected static void NoErrors() { Assert.Empty(Runtime.errors); }
 

@@ -35,18 +35,16 @@ public class Timer : MonoBehaviour
 
     IEnumerator Level()
     {
-        ObjectGenerator.instance.GoPop1();
-        ObjectGenerator.instance.GoPop3();
-        ObjectGenerator.instance.GoPop4();
         ObjectGenerator.instance.itemPool3.OnStarStatus(0);
         ObjectGenerator.instance.itemPool4.OnBigStatus(0);
         ObjectGenerator.instance.GoPop5();
         ObjectGenerator.instance.GoPop6();
 
-        for (int i = 1; ; i++)
+        for (int i = 0; ; i++)
         {
-            yield return new WaitForSeconds(wave);
             ObjectGenerator.instance.GoPop1();
+            ObjectGenerator.instance.GoPop3();
+            ObjectGenerator.instance.GoPop4();
             if (i >= enemy2Wave)
             {
                 ObjectGenerator.instance.GoPop2();
@@ -56,6 +54,7 @@ public class Timer : MonoBehaviour
                     enemy2_Max++;
                 }
             }
+            yield return new WaitForSeconds(wave);
         }
     }
 }
