@@ -175,6 +175,7 @@ namespace UnityEngine
             RunInvokes();
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour mb && mb.started && mb.enabled && Live(mb)) Send(mb, "FixedUpdate");
+            StartPass();
             Triggers();
             RunDestroys();
             if (touchDown && touch.phase == TouchPhase.Ended) touchDown = false;

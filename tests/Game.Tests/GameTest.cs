@@ -74,13 +74,13 @@ public abstract class GameTest : IDisposable
         Type(FormattableString.Invariant($"touch 640 360\nmove {x} {y}"));
     }
 
-    // waits for an active object of the tag inside the field, then flies onto it
-    protected GameObject Catch(string tag, Func<GameObject, bool> which = null, float seconds = 30)
+    // waits for an active object of the tag inside the field, then flies onto it (or `ahead` units in front of it)
+    protected GameObject Catch(string tag, Func<GameObject, bool> which = null, float seconds = 30, float ahead = 0.2f)
     {
         GameObject found = null;
         Assert.True(WaitFor(() => (found = GameObject.FindGameObjectsWithTag(tag).FirstOrDefault(g =>
             g.transform.position.x > -4 && g.transform.position.x < 7 && (which == null || which(g)))) != null, seconds));
-        FlyTo(found.transform.position + new Vector3(-0.2f, 0, 0));
+        FlyTo(found.transform.position + new Vector3(-ahead, 0, 0));
         return found;
     }
 

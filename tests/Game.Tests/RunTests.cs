@@ -84,3 +84,196 @@ public class RunTests : GameTest
         NoErrors();
     }
 }
+
+public class DeliveryTests : GameTest
+{
+    GameObject CatchHouse()
+    {
+        return Catch("House", h => h.GetComponent<BoxCollider2D>().enabled && h.transform.position.x < 3, 40);
+    }
+
+    [Fact]
+    public void TheOrderedBoxDeliveredCountsAWrongOneFailsAndAMissedHouseFails()
+    {
+        StartRun();
+        Catch("Items", g => g.GetComponent<Item>().itemCode == 3);
+        Assert.True(WaitFor(() => scene.house.orderDistance.activeSelf));
+        Assert.Matches("Canvas/OrderDistance \"[0-9]+M\"", Screen());
+        CatchHouse();
+        Assert.True(WaitFor(() => scene.house.deliveryOk == 1, 1));
+        Assert.Contains("Canvas/DeliveryText \"1\"", Screen());
+        Assert.Equal(new Color(1, 1, 1, 1), scene.player.bonusImg[0].color);
+        Assert.Equal(1, PlayerPrefs.GetInt("bonusStatus0"));
+        Assert.NotNull(GameObject.Find("BestEffect(Clone)"));
+        Assert.Equal(5, scene.player.bonusNum);
+
+        CatchHouse();
+        Assert.True(WaitFor(() => scene.player.failEffect.activeSelf, 1));
+        Assert.Equal(1, scene.house.achievement_DeliveryfailCount);
+        Assert.Equal(0.96f, scene.player.speed, 3);
+        Type("wait 2.5");
+        Assert.Equal(1.25f, scene.player.speed, 3);
+
+        Type("touch 640 0\nmove 640 720");
+        Assert.True(WaitFor(() => scene.house.takeAni2.gameObject.activeSelf, 60));
+        Assert.StartsWith("fail_1_", scene.house.takeAni2.AnimationState.Current);
+        Assert.Equal(1, scene.house.deliveryOk);
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheFifthSlotBringsBonusTimeThenTheSlotsReset()
+    {
+        for (int i = 0; i < 4; i++) Saved("bonusStatus" + i, 1);
+        StartRun();
+        Assert.Equal(4, scene.player.bonusCount);
+        Catch("Items", g => g.GetComponent<Item>().itemCode == 3);
+        CatchHouse();
+        Assert.True(WaitFor(() => scene.player.bonusTime.activeSelf, 3));
+        Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("Meteor"), m => m.transform.position.x < 8.7f);
+        Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Fever"));
+        Assert.DoesNotContain("Slot0", Screen());
+        Assert.True(WaitFor(() => !scene.player.bonusTime.activeSelf, 10));
+        Assert.Equal(0, scene.player.bonusCount);
+        Assert.All(scene.player.bonusImg, slot => Assert.Equal(0.11764706f, slot.color.a, 4));
+        Assert.Equal(0, PlayerPrefs.GetInt("bonusStatus0"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void InStageTwoTheShoppingDogComesBy()
+    {
+        Saved("StageDeliverySum1", 100);
+        Saved("StageStatus", 2);
+        Saved("Stage", 2);
+        StartRun();
+        Assert.Equal("idle9", scene.menu.supportItem.AnimationName);
+        Catch("Items", g => g.GetComponent<Item>().itemCode == 5, 40);
+        Assert.True(WaitFor(() => scene.player.supportUsa.gameObject.activeSelf, 2));
+        Assert.True(WaitFor(() => !scene.player.supportUsa.gameObject.activeSelf, 1));
+        Assert.Equal(-12f, scene.menu.supportItem.transform.position.x);
+        NoErrors();
+    }
+}
+
+public class DeathTests : GameTest
+{
+    void Crash()
+    {
+        Catch("Meteor");
+        Assert.True(WaitFor(() => scene.menu.ContinuePanel.activeSelf || scene.menu.ResultPanel.activeSelf, 3));
+    }
+
+    [Fact]
+    public void ContinueForCoinsThenByVideoThenTheResult()
+    {
+        PlayerPrefs.SetString("Coin", "120");
+        PlayerPrefs.Save();
+        StartRun(hp: 1);
+        Crash();
+        Assert.Contains("Canvas/ContinuePanel/CoinIcon_Shadow/Text \"50\"", Screen());
+        Assert.DoesNotContain("Cover", Screen());
+        Type("click CoinIcon_Shadow");
+        Assert.Equal("70", scene.player.coinText.text);
+        Assert.False(scene.menu.ContinuePanel.activeSelf);
+        Assert.True(WaitFor(() => scene.player.control, 5));
+        Crash();
+        Assert.Contains("Canvas/ContinuePanel/Cover", Screen());
+        Assert.Contains("does not answer", Type("click CoinIcon_Shadow"));
+        Type("click Movie");
+        Assert.Contains("ad rewardedVideo shown", printed.ToString());
+        Assert.False(scene.menu.ContinuePanel.activeSelf);
+        Assert.True(WaitFor(() => scene.player.control, 5));
+        Crash();
+        Assert.True(scene.menu.ResultPanel.activeSelf);
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheResultTotalsSavesBestsReportsAndRewardsInTurn()
+    {
+        Saved("achievement_DeadCount", 9);
+        StartRun(hp: 1000);
+        Catch("Items", g => g.GetComponent<Item>().itemCode == 3);
+        Catch("House", h => h.GetComponent<BoxCollider2D>().enabled && h.transform.position.x < 3, 40);
+        Assert.True(WaitFor(() => scene.house.deliveryOk == 1, 1));
+        scene.player.player_hp = 1;
+        Catch("Meteor");
+        Assert.True(WaitFor(() => scene.menu.ContinuePanel.activeSelf, 3));
+        Type("click Close\nwait 0.1");
+        string result = Screen();
+        int distance = scene.disMachine.distance, score = scene.player.score;
+        Assert.Contains("ResultList/TotalScoreNum \"" + (score + distance + 20) + "\"", result);
+        Assert.Contains("Canvas/ResultPanel/BestRecord/Brnum \"1\"", result);
+        Assert.Equal(1, PlayerPrefs.GetInt("SaveDelivery"));
+        Assert.Equal(distance, PlayerPrefs.GetInt("BestDistance"));
+        Assert.Equal(score + distance + 20, PlayerPrefs.GetInt("BestTotalScore"));
+        Assert.Equal(score.ToString(), PlayerPrefs.GetString("BestScore"));
+        Assert.Equal(3, Social.scores.Count);
+        Assert.Contains(GoogleManager.IDs.dead00, Social.achievements.Keys);
+        Assert.Contains("ResultList/DeliveryNum \"1 / 1 ◀Best\"", Type("click BestRecordOk\nscreen"));
+        Assert.Contains("Canvas/StageSelect/Stage1/Status1 \"1%\"", Type("click BackBtn\nwait 1\nscreen"));
+
+        // the first play's mission reward, and on with the next missions
+        Assert.Equal(2, PlayerPrefs.GetInt("PetKey1"));
+        Assert.Equal(1, scene.pet.petNum);
+        NoErrors();
+    }
+
+    [Fact]
+    public void TheRewardBoxShowsTheGiftAndItsExitGoesOnToTheNextMission()
+    {
+        Saved("achievement_DeadCount", 9);
+        StartRun(hp: 1);
+        Catch("Meteor");
+        Assert.True(WaitFor(() => scene.menu.ContinuePanel.activeSelf, 3));
+        Type("click Close\nwait 0.1");
+        Assert.Contains("Canvas/RewardBox/Name \"Kitty\"", Screen());
+        Type("click RewardOk\nwait 0.1");
+        Assert.DoesNotContain("RewardBox", Screen());
+        Assert.Equal(1, scene.menu.btnCode);
+        while (!scene.ads.freeCoinBtn.activeSelf) scene.ads.CheckAds();
+        int coins = int.Parse(PlayerPrefs.GetString("Coin", "0"));
+        Type("click FreeCoinBtn");
+        Assert.Equal((coins + 50).ToString(), scene.menu.ResultList.transform.Find("CoinNum").GetComponent<UnityEngine.UI.Text>().text);
+        NoErrors();
+    }
+}
+
+public class AutoDeliveryTests : GameTest
+{
+    [Fact]
+    public void BoughtAutoDeliveryFliesFourTimesFasterUntilItsDeliveriesThenNormalPlay()
+    {
+        Saved("SaveDelivery", 12);
+        PlayerPrefs.SetString("Coin", "400");
+        PlayerPrefs.Save();
+        Start();
+        Type("wait 8\nclick StartBtn\nwait 0.5\nclick AutoDelivery1");
+        Assert.Equal("350", scene.player.coinText.text);
+        Assert.Equal(4f, Time.timeScale);
+        Assert.True(scene.player.magnet.activeSelf && scene.player.shield.activeSelf && scene.house.autoDeliveryEfc.activeSelf);
+        Type("click PauseBtn\nclick Continue");
+        Assert.Equal(4f, Time.timeScale);
+        Assert.True(WaitFor(() => scene.house.deliveryOk == 7, 60));
+        Type("wait 0.1");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(scene.player.magnet.activeSelf);
+        Assert.True(scene.player.control);
+        Assert.Equal(3, scene.menu.btnCode);
+        NoErrors();
+    }
+
+    [Fact]
+    public void AutoDeliveryNeedsMoreCoinsThanItsPrice()
+    {
+        Saved("SaveDelivery", 12);
+        PlayerPrefs.SetString("Coin", "50");
+        PlayerPrefs.Save();
+        Start();
+        Type("wait 8\nclick StartBtn\nwait 0.5\nclick AutoDelivery1");
+        Assert.Contains("Canvas/Menu/AutoDelivery \"Not enough coins.\"", Screen());
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal("50", scene.player.coinText.text);
+    }
+}
