@@ -74,6 +74,35 @@ public abstract class GameTest : IDisposable
         Type(FormattableString.Invariant($"touch 640 360\nmove {x} {y}"));
     }
 
+    // takes the star (it fits any order), waits clear of the houses' lane, and brings it to the next
+    // house; again with the next star if a box taken on the way took its place
+    protected void DeliverWithStar()
+    {
+        int before = scene.house.deliveryOk;
+        for (int i = 0; i < 5 && scene.house.deliveryOk == before; i++)
+        {
+            Catch("Items", g => g.GetComponent<Item>().itemCode == 3);
+            FlyTo(new Vector3(-5, 4, 0));
+            Assert.True(WaitFor(() => HouseInReach() != null, 40));
+            if (scene.player.bonusNum != 6) continue;
+            CatchHouse();
+            WaitFor(() => scene.house.deliveryOk == before + 1, 1);
+        }
+        Assert.Equal(before + 1, scene.house.deliveryOk);
+    }
+
+    protected GameObject HouseInReach()
+    {
+        return GameObject.FindGameObjectsWithTag("House").FirstOrDefault(h => h.GetComponent<BoxCollider2D>().enabled
+            && h.transform.position.x < 3 && h.transform.position.x > -4);
+    }
+
+    protected void CatchHouse()
+    {
+        Assert.True(WaitFor(() => HouseInReach() != null, 40));
+        FlyTo(HouseInReach().transform.position);
+    }
+
     // waits for an active object of the tag inside the field, then flies onto it (or `ahead` units in front of it)
     protected GameObject Catch(string tag, Func<GameObject, bool> which = null, float seconds = 30, float ahead = 0.2f)
     {

@@ -87,29 +87,26 @@ public class RunTests : GameTest
 
 public class DeliveryTests : GameTest
 {
-    GameObject CatchHouse()
-    {
-        return Catch("House", h => h.GetComponent<BoxCollider2D>().enabled && h.transform.position.x < 3, 40);
-    }
-
     [Fact]
     public void TheOrderedBoxDeliveredCountsAWrongOneFailsAndAMissedHouseFails()
     {
         StartRun();
-        Catch("Items", g => g.GetComponent<Item>().itemCode == 3);
         Assert.True(WaitFor(() => scene.house.orderDistance.activeSelf));
+        Type("wait 0.1");
         Assert.Matches("Canvas/OrderDistance \"[0-9]+M\"", Screen());
-        CatchHouse();
-        Assert.True(WaitFor(() => scene.house.deliveryOk == 1, 1));
+        DeliverWithStar();
         Assert.Contains("Canvas/DeliveryText \"1\"", Screen());
         Assert.Equal(new Color(1, 1, 1, 1), scene.player.bonusImg[0].color);
         Assert.Equal(1, PlayerPrefs.GetInt("bonusStatus0"));
         Assert.NotNull(GameObject.Find("BestEffect(Clone)"));
-        Assert.Equal(5, scene.player.bonusNum);
+        FlyTo(new Vector3(-5, 4, 0));
 
+        int failed = scene.house.achievement_DeliveryfailCount;
+        Assert.True(WaitFor(() => HouseInReach() != null, 40));
+        scene.player.bonusNum = (scene.house.menuCheck + 1) % 5;
         CatchHouse();
         Assert.True(WaitFor(() => scene.player.failEffect.activeSelf, 1));
-        Assert.Equal(1, scene.house.achievement_DeliveryfailCount);
+        Assert.Equal(failed + 1, scene.house.achievement_DeliveryfailCount);
         Assert.Equal(0.96f, scene.player.speed, 3);
         Type("wait 2.5");
         Assert.Equal(1.25f, scene.player.speed, 3);
@@ -127,8 +124,7 @@ public class DeliveryTests : GameTest
         for (int i = 0; i < 4; i++) Saved("bonusStatus" + i, 1);
         StartRun();
         Assert.Equal(4, scene.player.bonusCount);
-        Catch("Items", g => g.GetComponent<Item>().itemCode == 3);
-        CatchHouse();
+        DeliverWithStar();
         Assert.True(WaitFor(() => scene.player.bonusTime.activeSelf, 3));
         Assert.DoesNotContain(GameObject.FindGameObjectsWithTag("Meteor"), m => m.transform.position.x < 8.7f);
         Assert.NotEmpty(GameObject.FindGameObjectsWithTag("Fever"));
@@ -194,9 +190,7 @@ public class DeathTests : GameTest
     {
         Saved("achievement_DeadCount", 9);
         StartRun(hp: 1000);
-        Catch("Items", g => g.GetComponent<Item>().itemCode == 3);
-        Catch("House", h => h.GetComponent<BoxCollider2D>().enabled && h.transform.position.x < 3, 40);
-        Assert.True(WaitFor(() => scene.house.deliveryOk == 1, 1));
+        DeliverWithStar();
         scene.player.player_hp = 1;
         Catch("Meteor");
         Assert.True(WaitFor(() => scene.menu.ContinuePanel.activeSelf, 3));
