@@ -371,11 +371,11 @@ public class MainScene
         // ---- UI: the run ----
         menu.DistanceText = Label("DistanceText", canvas, "0M", false).gameObject;
         disMachine.distanceText = menu.DistanceText.GetComponent<Text>();
-        menu.BestDistanceText = Label("BestDistanceText", canvas, "0M", false).gameObject;
+        menu.BestDistanceText = Label("BestDistanceText", canvas, "0M").gameObject;
         disMachine.bestDistanceText = menu.BestDistanceText.GetComponent<Text>();
         menu.DeliveryText = Label("DeliveryText", canvas, "0", false).gameObject;
         house.deliveryText = menu.DeliveryText.GetComponent<Text>();
-        menu.BestDeliveryText = Label("BestDeliveryText", canvas, "0", false).gameObject;
+        menu.BestDeliveryText = Label("BestDeliveryText", canvas, "0").gameObject;
         house.bestDeliveryText = menu.BestDeliveryText.GetComponent<Text>();
         textChange.inGameBest = Label("BestLabel", menu.BestDistanceText);
         textChange.inGameBestRecord = Label("BestRecordLabel", menu.BestDeliveryText);
