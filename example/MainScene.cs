@@ -586,10 +586,6 @@ public class MainScene
         key.house = house;
         key.pet = pet;
 
-        // every title text that TextChange fills and no panel above holds
-        foreach (FieldInfo f in typeof(TextChange).GetFields().Where(f => f.FieldType == typeof(Text) && f.GetValue(textChange) == null))
-            f.SetValue(textChange, Label(f.Name, canvas, "", false));
-
         foreach (GameObject p in prefabs) Runtime.MakePrefab(p);
 
         if (controller == "ReStartGame" || controller == "ReTry")

@@ -2,6 +2,7 @@
 // com.quareza.braroto.mylibrary.UnityBinder: the app version, the store's version (NINJA_STORE_VERSION,
 // default the app's, so no update is due) and payments, which answer unpaid: nothing is bought.
 using System;
+using com.quareza.braroto.mylibrary;
 
 namespace UnityEngine
 {
@@ -30,10 +31,13 @@ namespace UnityEngine
             return className == UnityBinder.ClassName ? (T)(object)UnityBinder.Version(methodName) : default(T);
         }
     }
+}
 
+namespace com.quareza.braroto.mylibrary
+{
     public static class UnityBinder
     {
-        public const string ClassName = "com.quareza.braroto.mylibrary.UnityBinder";
+        public static readonly string ClassName = typeof(UnityBinder).FullName;
         public const string AppVersion = "1.0.0";
 
         internal static string Version(string methodName)
@@ -48,6 +52,6 @@ namespace UnityEngine
         }
 
         // only a test calls this: the store reports a payment, as the plug-in's callback would
-        public static void ReportPayment(string product) { Runtime.SendMessage("PluginManager", "PaymentComplite", product); }
+        public static void ReportPayment(string product) { UnityEngine.Runtime.SendMessage("PluginManager", "PaymentComplite", product); }
     }
 }

@@ -1,4 +1,5 @@
 using System.Linq;
+using com.quareza.braroto.mylibrary;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.UI;
