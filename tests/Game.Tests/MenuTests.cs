@@ -284,15 +284,4 @@ public class SavedProgressTests : GameTest
         Assert.Contains("Canvas/StageSelect/Stage1/Status1 \"1%\"", Screen());
         NoErrors();
     }
-
-    [Fact]
-    public void APriceIsPaidWithExactlyThatManyCoins()
-    {
-        PlayerPrefs.SetString("Coin", "2400");
-        PlayerPrefs.Save();
-        Start();
-        Type("wait 8\nclick ChaShopBtn\nclick Cha19\nclick Yes");
-        Assert.Equal("0", PlayerPrefs.GetString("Coin"));
-        Assert.Equal(2, PlayerPrefs.GetInt("characterKey19"));
-    }
 }

@@ -7,9 +7,9 @@ public class Timer : MonoBehaviour
     public int enemy2_Min = 8;
     public int enemy2_Max = 14;
 
-    public float wave = 5f;       //웨이브 간격
-    public int enemy2Wave = 3;    //2번 메테오가 나오기 시작하는 웨이브
-    public int enemy2SpeedMax = 25;
+    float wave = 5f;       //웨이브 간격
+    int enemy2Wave = 3;    //2번 메테오가 나오기 시작하는 웨이브
+    int enemy2SpeedMax = 25;
 
     int startMin;
     int startMax;
