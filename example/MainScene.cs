@@ -1,10 +1,8 @@
 // Builds the game's main scene in code, as Unity would load it: every object, child, tag, collider,
 // prefab and button that the scripts find, read or are handed, with blank placeholder art and plain
 // tuning values. The title controller is StartGame, ReStartGame or ReTry.
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using Spine.Unity;
 using UnityEngine;
 using UnityEngine.Events;
@@ -130,7 +128,7 @@ public class MainScene
     {
         // ---- scripts, in the order their Start must run ----
         GameObject soundObj = Make("SoundMgr");
-        AudioSource audio = Add<AudioSource>(soundObj);
+        Add<AudioSource>(soundObj);
         sound = Add<SoundMgr>(soundObj);
         sound.seSound = Blanks<AudioClip>("se", 17);
         sound.bgmSound = Blanks<AudioClip>("bgm", 1);
