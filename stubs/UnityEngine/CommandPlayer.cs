@@ -60,7 +60,7 @@ namespace UnityEngine
         static void Click(string name, TextWriter output)
         {
             GameObject target = GameObject.Find(name);
-            Button button = target == null ? null : Subtree(target).Where(g => g.activeInHierarchy)
+            Button button = target == null ? null : Runtime.Subtree(target).Where(g => g.activeInHierarchy)
                 .Select(g => g.GetComponent<Button>()).LastOrDefault(b => b != null);
             if (button == null) output.WriteLine("no button " + name);
             else if (!button.enabled || Covered(button.transform)) output.WriteLine("button " + name + " does not answer");
@@ -77,20 +77,13 @@ namespace UnityEngine
                 && Math.Abs(s.localPosition.y - t.localPosition.y) * 2 < ((RectTransform)s).sizeDelta.y);
         }
 
-        static System.Collections.Generic.IEnumerable<GameObject> Subtree(GameObject go)
-        {
-            yield return go;
-            foreach (Transform child in go.transform.children.ToArray())
-                foreach (GameObject g in Subtree(child.gameObject)) yield return g;
-        }
-
         // each active UI object (under Canvas) with its text, each active world object with its place and animation
         public static string Screen()
         {
             var ui = new StringBuilder();
             var world = new StringBuilder();
             foreach (GameObject root in Runtime.Roots())
-                foreach (GameObject g in Subtree(root).Where(g => g.activeInHierarchy))
+                foreach (GameObject g in Runtime.Subtree(root).Where(g => g.activeInHierarchy))
                 {
                     if (g.GetComponent<Graphic>()?.color.a == 0f) continue;
                     string text = g.GetComponent<Text>()?.text;

@@ -117,11 +117,19 @@ namespace UnityEngine
             }
         }
 
-        static IEnumerable<GameObject> Subtree(GameObject go)
+        internal static IEnumerable<GameObject> Subtree(GameObject go)
         {
             yield return go;
             foreach (Transform child in go.transform.children.ToArray())
                 foreach (GameObject g in Subtree(child.gameObject)) yield return g;
+        }
+
+        // Awake of every component on the objects of go's subtree that are now active
+        static void AwakeSubtree(GameObject go)
+        {
+            foreach (GameObject g in Subtree(go))
+                if (g.activeInHierarchy)
+                    foreach (Component c in g.components.ToArray()) Awake(c);
         }
 
         internal static void ActiveChanged(GameObject go, bool wasActive)
@@ -130,9 +138,7 @@ namespace UnityEngine
             bool now = go.activeInHierarchy;
             if (now && !wasActive)
             {
-                foreach (GameObject g in Subtree(go))
-                    if (g.activeInHierarchy)
-                        foreach (Component c in g.components.ToArray()) Awake(c);
+                AwakeSubtree(go);
             }
             else if (!now && wasActive)
             {
@@ -275,9 +281,7 @@ namespace UnityEngine
                         if (v != null && !(v is ValueType) && map.TryGetValue(v, out object mapped)) f.SetValue(mb, mapped);
                     }
             }
-            if (started && copy.activeInHierarchy)
-                foreach (GameObject g in Subtree(copy))
-                    if (g.activeInHierarchy) foreach (Component c in g.components.ToArray()) Awake(c);
+            if (started) AwakeSubtree(copy);
             return original is GameObject ? (Object)copy : (Object)map[original];
         }
 
