@@ -459,22 +459,6 @@ public class MainScene
         ads.house = house;
         ads.timer = timer;
 
-        // ---- UI: popup ----
-        menu.PopupBtn = Make("PopupBtn", canvas, false);
-        Add<Image>(menu.PopupBtn);
-        textChange.popUpIndex = Label("ShopIndex", menu.PopupBtn);
-        textChange.popUpYes = Label("Text", Btn("Yes", menu.PopupBtn, true, shopBtn.Continue).gameObject);
-        textChange.popUpNo = Label("Text", Btn("No", menu.PopupBtn, true, shopBtn.Exit).gameObject);
-        textChange.popUpOk = Label("Text", Btn("Ok", menu.PopupBtn, false, shopBtn.Exit).gameObject);
-        textChange.popUpcharge = Label("Text", Btn("Charge", menu.PopupBtn, false, shopBtn.Charge).gameObject);
-        textChange.updateOk = Label("Text", Btn("Update", menu.PopupBtn, false, pluginManager.UpdateOk).gameObject);
-        textChange.quiteYes = Label("Text", Btn("QuiteYes", menu.PopupBtn, false, menu.QuiteYes_Btn).gameObject);
-        textChange.quiteNo = Label("Text", Btn("QuiteNo", menu.PopupBtn, false, menu.QuiteNo_Btn).gameObject);
-        textChange.quiteMoreGames = Label("Text", Btn("MoreGame", menu.PopupBtn, false, menu.QuiteMoreGames_Btn).gameObject);
-        pluginManager.popUp = menu.PopupBtn;
-        pluginManager.companyLogo = menu.CompanyLogo;
-        pluginManager.shopbtn = shopBtn;
-
         // ---- UI: banners ----
         menu.pictoBanner = Make("PictoBanner", canvas, false);
         textChange.pictoBanner = Label("Index", menu.pictoBanner);
@@ -502,8 +486,10 @@ public class MainScene
         var playNums = new List<GameObject>();
         var levelNums = new List<GameObject>();
         var failNums = new List<GameObject>();
-        shopBtn.chaBtn = ShopButtons("Cha", 20, menu.CharacterShop, playCount, levelUpCount, failCount, playNums, levelNums, failNums, out shopBtn.unLockCharacter);
-        shopBtn.petBtn = ShopButtons("Pet", 11, menu.PetShop, petPlayCount, petLevelUpCount, petFailCount, playNums, levelNums, failNums, out shopBtn.unLockPet);
+        int[] chaPrices = { 0, 500, 500, 700, 700, 1000, 1000, 1000, 1300, 1300, 1300, 1600, 1600, 1600, 2000, 2000, 2000, 2400, 2400, 2400 };
+        int[] petPrices = { 0, 800, 800, 1000, 1000, 1200, 1200, 1500, 1500, 1700, 1700 };
+        shopBtn.chaBtn = ShopButtons("Cha", chaPrices, menu.CharacterShop, playCount, levelUpCount, failCount, playNums, levelNums, failNums, out shopBtn.unLockCharacter);
+        shopBtn.petBtn = ShopButtons("Pet", petPrices, menu.PetShop, petPlayCount, petLevelUpCount, petFailCount, playNums, levelNums, failNums, out shopBtn.unLockPet);
         menu.playCountNum = playNums.ToArray();
         menu.levelUpCountNum = levelNums.ToArray();
         menu.deliveryFailCountNum = failNums.ToArray();
@@ -512,7 +498,7 @@ public class MainScene
         for (int i = 0; i < 7; i++)
         {
             shopBtn.itemBtn[i] = Btn("Work" + i.ToString("00"), menu.WorkShop, true);
-            Label("Price", shopBtn.itemBtn[i].gameObject, "500G");
+            Label("Price", shopBtn.itemBtn[i].gameObject, i == 0 ? "7000G" : "500G");
             SetText("work" + i.ToString("00") + "Name", Label("Name", shopBtn.itemBtn[i].gameObject));
             SetText("work" + i.ToString("00") + "Profile", Label("Profile", shopBtn.itemBtn[i].gameObject));
             bars[i] = Enumerable.Range(0, 5).Select(k => Add<Image>(Make("Bar" + k, shopBtn.itemBtn[i].gameObject))).ToArray();
@@ -534,7 +520,6 @@ public class MainScene
         shopBtn.menu = menu;
         shopBtn.disMachine = disMachine;
         shopBtn.key = key;
-        shopBtn.popUp = menu.PopupBtn;
         shopBtn.startGame = startGame;
 
         // ---- UI: rewards ----
@@ -558,6 +543,24 @@ public class MainScene
         googleManager.shopbtn = shopBtn;
         menu.RewardPrefab = Effect("CoinReward");
         menu.uiRoot = canvas;
+
+        // ---- UI: popup, last, so that it is drawn over every screen and takes the touches outside its buttons ----
+        menu.PopupBtn = Make("PopupBtn", canvas, false);
+        Add<Image>(menu.PopupBtn);
+        ((RectTransform)menu.PopupBtn.transform).sizeDelta = new Vector2(1280, 720);
+        textChange.popUpIndex = Label("ShopIndex", menu.PopupBtn);
+        textChange.popUpYes = Label("Text", Btn("Yes", menu.PopupBtn, true, shopBtn.Continue).gameObject);
+        textChange.popUpNo = Label("Text", Btn("No", menu.PopupBtn, true, shopBtn.Exit).gameObject);
+        textChange.popUpOk = Label("Text", Btn("Ok", menu.PopupBtn, false, shopBtn.Exit).gameObject);
+        textChange.popUpcharge = Label("Text", Btn("Charge", menu.PopupBtn, false, shopBtn.Charge).gameObject);
+        textChange.updateOk = Label("Text", Btn("Update", menu.PopupBtn, false, pluginManager.UpdateOk).gameObject);
+        textChange.quiteYes = Label("Text", Btn("QuiteYes", menu.PopupBtn, false, menu.QuiteYes_Btn).gameObject);
+        textChange.quiteNo = Label("Text", Btn("QuiteNo", menu.PopupBtn, false, menu.QuiteNo_Btn).gameObject);
+        textChange.quiteMoreGames = Label("Text", Btn("MoreGame", menu.PopupBtn, false, menu.QuiteMoreGames_Btn).gameObject);
+        pluginManager.popUp = menu.PopupBtn;
+        pluginManager.companyLogo = menu.CompanyLogo;
+        pluginManager.shopbtn = shopBtn;
+        shopBtn.popUp = menu.PopupBtn;
 
         // ---- the rest of Menu and Key ----
         menu.supportBase = Make("SupportBase", null, false);
@@ -625,10 +628,11 @@ public class MainScene
         typeof(TextChange).GetField(field).SetValue(textChange, text);
     }
 
-    // the character or pet buttons: price text first, then name, profile and the unlock mission
-    Button[] ShopButtons(string kind, int count, GameObject shop, int[] play, int[] levelUp, int[] fail,
+    // the character or pet buttons: price text first, then name, profile and the unlock mission; the starter (00) owned
+    Button[] ShopButtons(string kind, int[] prices, GameObject shop, int[] play, int[] levelUp, int[] fail,
         List<GameObject> playNums, List<GameObject> levelNums, List<GameObject> failNums, out Text[] unlock)
     {
+        int count = prices.Length;
         var buttons = new Button[count];
         unlock = new Text[count];
         string field = kind.ToLower();
@@ -637,7 +641,12 @@ public class MainScene
             string n = i.ToString("00");
             buttons[i] = Btn(kind + n, shop, true);
             GameObject b = buttons[i].gameObject;
-            Label("Price", b, "G");
+            Label("Price", b, i == 0 ? "" : prices[i] + "G");
+            if (i == 0)
+            {
+                b.GetComponent<Image>().sprite = shopBtn.selBtn;
+                b.GetComponent<Image>().color = new Color(0.6078f, 0.6078f, 0.6078f, 1);
+            }
             SetText(field + n + "Name", Label("Name", b));
             SetText(field + n + "Profile", Label("Profile", b));
             bool counted = play.Contains(i) || levelUp.Contains(i) || fail.Contains(i);

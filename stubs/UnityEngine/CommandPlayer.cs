@@ -67,14 +67,18 @@ namespace UnityEngine
             else Runtime.Step(button.onClick.Invoke);
         }
 
-        // a later active sibling image whose rect holds the button's place is drawn over it and takes the press
+        // the UI is drawn in hierarchy order: an active image after the button or after one of its parents,
+        // whose rect holds the button's place, is drawn over it and takes the press
         static bool Covered(Transform t)
         {
-            if (t.parent == null) return false;
-            var siblings = t.parent.children;
-            return siblings.Skip(siblings.IndexOf(t) + 1).Any(s => s.gameObject.activeSelf && s.GetComponent<Image>() != null
-                && Math.Abs(s.localPosition.x - t.localPosition.x) * 2 < ((RectTransform)s).sizeDelta.x
-                && Math.Abs(s.localPosition.y - t.localPosition.y) * 2 < ((RectTransform)s).sizeDelta.y);
+            for (Transform b = t; b.parent != null; b = b.parent)
+            {
+                var siblings = b.parent.children;
+                if (siblings.Skip(siblings.IndexOf(b) + 1).Any(s => s.gameObject.activeSelf && s.GetComponent<Image>() != null
+                    && Math.Abs(s.position.x - t.position.x) * 2 < ((RectTransform)s).sizeDelta.x
+                    && Math.Abs(s.position.y - t.position.y) * 2 < ((RectTransform)s).sizeDelta.y)) return true;
+            }
+            return false;
         }
 
         // each active UI object (under Canvas) with its text, each active world object with its place and animation

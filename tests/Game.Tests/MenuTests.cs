@@ -19,6 +19,7 @@ public class ShopTests : GameTest
         Start();
         Type("wait 8\nclick ChaShopBtn");
         Assert.Contains("Canvas/Coin \"600\"", Screen());
+        Assert.Contains("Canvas/CharacterShop/Cha19/Price \"2400G\"", Screen());
         Type("click Cha02\nclick No");
         Assert.False(scene.menu.PopupBtn.activeSelf);
         Type("click Cha01");
@@ -30,15 +31,21 @@ public class ShopTests : GameTest
         Assert.Equal(1, PlayerPrefs.GetInt("PlayCharacter"));
         Assert.True(scene.player.player[1].activeSelf);
         Assert.Contains("Canvas/CharacterShop/Cha01 <sel_btn>", Screen());
+        Assert.Contains("Canvas/CharacterShop/Cha01/Price \"\"", Screen());
         Assert.Contains(GoogleManager.IDs.characterBuy00, Social.achievements.Keys);
         Type("click Ok\nclick Cha19\nclick Yes");
         Assert.Equal("Not enough coins.", Popup());
+        Assert.Contains("button Cha01 does not answer", Type("click Cha01"));
         Type("click Charge");
         Assert.Contains("Canvas/CashShop/Cash00", Screen());
         Type("click BackBtn\nclick ChaShopBtn\nclick Cha05");
         Assert.False(scene.menu.PopupBtn.activeSelf);
         Assert.True(scene.player.player[5].activeSelf);
         Assert.Equal(5, PlayerPrefs.GetInt("PlayCharacter"));
+        Type("click Cha00");
+        Assert.False(scene.menu.PopupBtn.activeSelf);
+        Assert.True(scene.player.player[0].activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("PlayCharacter"));
         NoErrors();
     }
 
@@ -62,7 +69,9 @@ public class ShopTests : GameTest
     {
         Coins("30000");
         Start();
-        Type("wait 8\nclick WorkShopBtn\nclick Work00\nclick Yes\nclick Ok");
+        Type("wait 8\nclick WorkShopBtn");
+        Assert.Contains("Canvas/WorkShop/Work00/Price \"7000G\"", Screen());
+        Type("click Work00\nclick Yes\nclick Ok");
         Assert.Equal("23000", PlayerPrefs.GetString("Coin"));
         Assert.Contains("Canvas/WorkShop/Work00 <sel_btn>", Screen());
         Assert.Equal(2, PlayerPrefs.GetInt("SaveItem0"));
