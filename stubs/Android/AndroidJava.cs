@@ -38,7 +38,7 @@ namespace com.quareza.braroto.mylibrary
     public static class UnityBinder
     {
         public static readonly string ClassName = typeof(UnityBinder).FullName;
-        public const string AppVersion = "1.0.0";
+        public static string AppVersion = "1.0.0"; // only a test sets another
 
         internal static string Version(string methodName)
         {

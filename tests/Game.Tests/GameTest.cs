@@ -21,6 +21,7 @@ public abstract class GameTest : IDisposable
         Environment.SetEnvironmentVariable("NINJA_PREFS", prefs);
         Environment.SetEnvironmentVariable("NINJA_LANGUAGE", null);
         Environment.SetEnvironmentVariable("NINJA_STORE_VERSION", null);
+        com.quareza.braroto.mylibrary.UnityBinder.AppVersion = "1.0.0";
         Runtime.Reset();
         Console.SetOut(printed);
     }

@@ -190,6 +190,13 @@ public class SettingsTests : GameTest
         Assert.DoesNotContain("StartBtn", screen);
         Type("click Update");
         Assert.Contains("open market://details?id=com.elvitec.bdninja.google.kr", printed.ToString());
+
+        com.quareza.braroto.mylibrary.UnityBinder.AppVersion = "1.10.0";
+        System.Environment.SetEnvironmentVariable("NINJA_STORE_VERSION", "1.9.0");
+        Start();
+        Type("wait 8");
+        Assert.Contains("Canvas/StartGame/StartBtn", Screen());
+        Assert.DoesNotContain("PopupBtn/Update", Screen());
     }
 
     [Fact]

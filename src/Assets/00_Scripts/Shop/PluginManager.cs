@@ -32,7 +32,7 @@ public class PluginManager : MonoBehaviour {
         string v1 = javaClass.CallStatic<string>("getAppVersion");
         string v2 = javaClass.CallStatic<string>("getMarketVersionFast");
 
-        if (v2.CompareTo(v1) > 0)
+        if (new Version(v2).CompareTo(new Version(v1)) > 0)
         {
             companyLogo.SetActive(false);
             Time.timeScale = 0;
