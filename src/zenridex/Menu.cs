@@ -233,7 +233,7 @@ public class Menu : MonoBehaviour
     {
         StopCoroutine("AutoDeliverySelect");
         SoundMgr.inst.ShotSound(4);
-        if (player.coin > 50)
+        if (player.coin >= 50)
         {
             player.CoinAdd(-50);
             house.AutoDeliveryStatus(7);
@@ -247,7 +247,7 @@ public class Menu : MonoBehaviour
     {
         StopCoroutine("AutoDeliverySelect");
         SoundMgr.inst.ShotSound(4);
-        if (player.coin > 150)
+        if (player.coin >= 150)
         {
             player.CoinAdd(-150);
             house.AutoDeliveryStatus(15);
@@ -261,7 +261,7 @@ public class Menu : MonoBehaviour
     {
         StopCoroutine("AutoDeliverySelect");
         SoundMgr.inst.ShotSound(4);
-        if (player.coin > 300)
+        if (player.coin >= 300)
         {
             player.CoinAdd(-300);
             house.AutoDeliveryStatus(35);

@@ -131,6 +131,7 @@ namespace UnityEngine
         }
 
         public void StopCoroutine(IEnumerator routine) { Runtime.StopCoroutines(c => c.owner == this && c.routine == routine); }
+        public void StopCoroutine(Coroutine routine) { Runtime.StopCoroutines(c => c == routine); }
         public void StopCoroutine(string methodName) { Runtime.StopCoroutines(c => c.owner == this && c.methodName == methodName); }
 
         public void Invoke(string methodName, float time) { Runtime.Invoke(this, methodName, time); }

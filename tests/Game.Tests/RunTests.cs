@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using Spine.Unity;
 using UnityEngine;
 using Xunit;
@@ -82,6 +84,73 @@ public class RunTests : GameTest
             Assert.False(scene.player.magnet.activeSelf || scene.player.shield.activeSelf || scene.player.feverTime);
         }
         NoErrors();
+    }
+
+    // the ninja takes the item at once, the power-up's draw of Random.Range(0, 4) being `kind`
+    void Take(GameObject item, int kind = 0)
+    {
+        int seed = 0;
+        while (true) { Random.InitState(seed); if (Random.Range(0, 4) == kind) break; seed++; }
+        Random.InitState(seed);
+        typeof(Player).GetMethod("OnTriggerEnter2D", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(scene.player, new object[] { item.GetComponent<Collider2D>() });
+    }
+
+    static string Wait(float seconds) { return System.FormattableString.Invariant($"wait {seconds}"); }
+
+    [Fact]
+    public void AnEffectTakenAgainLastsItsFullTimeFromThenWithOneLaser()
+    {
+        StartRun();
+        GameObject powerUp = ObjectGenerator.instance.itemPool1.pooler.First(g => g.GetComponent<Item>().itemCode == 1);
+        Take(powerUp, 1);
+        Type("wait 2");
+        Take(powerUp, 1);
+        Type(Wait(1.5f + scene.player.skillMagnet));
+        Assert.True(scene.player.magnet.activeSelf);
+        Type("wait 2");
+        Assert.False(scene.player.magnet.activeSelf);
+
+        Take(powerUp, 3);
+        Type("wait 2");
+        Take(powerUp, 3);
+        var bullets = (List<GameObject>)typeof(Player).GetField("bullets", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(scene.player);
+        int shots = 0;
+        for (int i = 0; i < 90; i++)
+        {
+            bool[] was = bullets.Select(b => b.activeSelf).ToArray();
+            Runtime.Step();
+            shots += bullets.Where((b, n) => b.activeSelf && !was[n]).Count();
+        }
+        Assert.InRange(shots, 7, 8); // one laser, a shot each 0.2 s
+        Type(Wait(scene.player.skillAttack));
+        Assert.True(scene.player.feverTime);
+        Type("wait 2");
+        Assert.False(scene.player.feverTime);
+
+        scene.player.FailEffect();
+        Type("wait 1");
+        scene.player.FailEffect();
+        Type("wait 1.5");
+        Assert.Equal(0.96f, scene.player.speed, 3);
+        Type("wait 1");
+        Assert.Equal(1.25f, scene.player.speed, 3);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ABonusBoxSetsItsBoxOrElseScoresOne()
+    {
+        StartRun();
+        GameObject box = ObjectGenerator.instance.itemPool2.pooler[0];
+        string score = scene.player.scoreText.text;
+        box.GetComponent<SkeletonAnimation>().state.SetAnimation(0, "0_idle2", true);
+        Take(box);
+        Assert.Equal(2, scene.player.bonusNum);
+        Assert.Equal(score, scene.player.scoreText.text);
+        box.GetComponent<SkeletonAnimation>().state.SetAnimation(0, "idle6", true);
+        Take(box);
+        Assert.Equal(2, scene.player.bonusNum);
+        Assert.Equal(int.Parse(score) + 1, int.Parse(scene.player.scoreText.text));
     }
 }
 
@@ -259,15 +328,15 @@ public class AutoDeliveryTests : GameTest
     }
 
     [Fact]
-    public void AutoDeliveryNeedsMoreCoinsThanItsPrice()
+    public void AutoDeliveryNeedsItsPriceInCoins()
     {
         Saved("SaveDelivery", 12);
-        PlayerPrefs.SetString("Coin", "50");
+        PlayerPrefs.SetString("Coin", "49");
         PlayerPrefs.Save();
         Start();
         Type("wait 8\nclick StartBtn\nwait 0.5\nclick AutoDelivery1");
         Assert.Contains("Canvas/Menu/AutoDelivery \"Not enough coins.\"", Screen());
         Assert.Equal(1f, Time.timeScale);
-        Assert.Equal("50", scene.player.coinText.text);
+        Assert.Equal("49", scene.player.coinText.text);
     }
 }

@@ -12,6 +12,7 @@ public class Player : MonoBehaviour {
  
 	private int bonusTimer;
 	private float penaltyTime;
+	Coroutine magnetTimer, shieldTimer, laserShot, feverTimer, failTimer;
  
 	public float speed;
 	public Spine.Unity.SkeletonAnimation take;
@@ -218,7 +219,8 @@ public class Player : MonoBehaviour {
 	public void FailEffect(){
 		failEffect.SetActive(true);
 		speed = 0.96000004f;
-		StartCoroutine(BoxTime(penaltyTime, 6));
+		if(failTimer != null) StopCoroutine(failTimer);
+		failTimer = StartCoroutine(BoxTime(penaltyTime, 6));
 	}
 	public void PenaltyTime(float penaltyValue){
 		penaltyTime = (float)penaltyValue;
@@ -325,24 +327,24 @@ public class Player : MonoBehaviour {
 					EnemySweep(); //NONE일때 방해돌 삭제
 				}
 				if(rand == 1){
-					StopCoroutine(BoxTime(0f, 1));		//효과 중첩을 방지목적(중첩되면 먼저 생성한 이펙트가 time기능 기능을 상실)
+					if(magnetTimer != null) StopCoroutine(magnetTimer);		//효과 중첩을 방지목적(중첩되면 먼저 생성한 이펙트가 time기능 기능을 상실)
 					magnet.SetActive(true);
-					StartCoroutine(BoxTime(3f + skillMagnet, 1));
+					magnetTimer = StartCoroutine(BoxTime(3f + skillMagnet, 1));
 					
 					StartCoroutine(MagnetChange()); 
 				}
 				if(rand == 2){
-					StopCoroutine(BoxTime(0f, 2));
+					if(shieldTimer != null) StopCoroutine(shieldTimer);
 					shield.SetActive(true);
-					StartCoroutine(BoxTime(3f + skillShield, 2));
+					shieldTimer = StartCoroutine(BoxTime(3f + skillShield, 2));
 				}
 				if(rand == 3){
-					StopCoroutine(CreateLaser()); //효과 중첩을 방지 목적
-					StopCoroutine(BoxTime(0f, 3));
+					if(laserShot != null) StopCoroutine(laserShot); //효과 중첩을 방지 목적
+					if(feverTimer != null) StopCoroutine(feverTimer);
 					player[playerNum].GetComponent<Spine.Unity.SkeletonAnimation>().state.SetAnimation(0, "attack",true); 
 					feverTime = true;
-					StartCoroutine(CreateLaser());
-					StartCoroutine(BoxTime(3f + skillAttack, 3));
+					laserShot = StartCoroutine(CreateLaser());
+					feverTimer = StartCoroutine(BoxTime(3f + skillAttack, 3));
 				}
 			}
 			else if(itemScript.itemCode == 2)
@@ -353,12 +355,13 @@ public class Player : MonoBehaviour {
 					if(itemScript.GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName == pet.petNum.ToString() + "_idle"+i.ToString()){ 
 						bonusNum = i;
 						take.state.SetAnimation(0, pet.petNum.ToString()+"_idle_"+bonusNum.ToString(), false);
+						break;
 					}
 					else if(itemScript.GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName == "idle5"){
 						bonusNum = 6; //보너스 획득 넘버6~6
 						take.state.SetAnimation(0, pet.petNum.ToString()+"_idle_6", false);
 					} 
-					else{
+					else if(i == bonusImg.Length - 1){
 						ScoreAdd(1);
 					}
 				}
