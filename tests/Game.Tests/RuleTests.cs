@@ -67,6 +67,7 @@ public class RuleTests : GameTest
         Type("wait 0.1");
         Assert.DoesNotContain("Stage2/Status2/OffBtn", Screen());
         Assert.Contains("Canvas/RewardBox/Name \"Stage 2\"", Screen());
+        Assert.Contains("Canvas/RewardBox/Message \"A new stage is open!\"", Screen());
         Assert.Equal(2, scene.stageSelect.stage);
         Assert.Equal(2, PlayerPrefs.GetInt("StageStatus"));
         Assert.Equal(2, PlayerPrefs.GetInt("Stage"));

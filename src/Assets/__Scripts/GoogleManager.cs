@@ -1037,8 +1037,8 @@ public class GoogleManager : MonoBehaviour
         {
             rewardBox.GetComponent<RewardImage>().stageList[0].gameObject.SetActive(true);
             rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("stageName1");
-            rewardBox.transform.Find("Message").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("rewaedBoxMessageStage");
             StartCoroutine(WaitSpain());
+            rewardBox.transform.Find("Message").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("rewaedBoxMessageStage");
             this.rewardType = (int)RewardType.Stage;
             this.rewardNum = 0;
         }
@@ -1046,8 +1046,8 @@ public class GoogleManager : MonoBehaviour
         {
             rewardBox.GetComponent<RewardImage>().stageList[1].gameObject.SetActive(true);
             rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("stageName2");
-            rewardBox.transform.Find("Message").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("rewaedBoxMessageStage");
             StartCoroutine(WaitSpain());
+            rewardBox.transform.Find("Message").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("rewaedBoxMessageStage");
             this.rewardType = (int)RewardType.Stage;
             this.rewardNum = 1;
         }
