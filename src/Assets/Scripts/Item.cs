@@ -59,7 +59,8 @@ public class Item : MonoBehaviour
             }
 
             if (this.gameObject.tag== "Items" && this.gameObject.GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName!= "idle9" 
-                && this.gameObject.GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName != "idle10")
+                && this.gameObject.GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName != "idle10"
+                && this.gameObject.GetComponent<Spine.Unity.SkeletonAnimation>().AnimationName != "idle2")
             {
                 this.gameObject.GetComponent<Spine.Unity.SkeletonAnimation>().state.SetAnimation(0, "idle2", true);
             }

@@ -830,7 +830,7 @@ public class ShopBtn : MonoBehaviour
         else
         {
             popUp.SetActive(true);
-            if(numTemp == 3)
+            if(numTemp == 0)
             {
                 popUp.GetComponentInChildren<Text>().text = LanguageMng.Instance.GetLanguangString("popUpMessageCanBuy");
             }
