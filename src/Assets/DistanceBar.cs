@@ -17,8 +17,7 @@ public class DistanceBar : MonoBehaviour
 	}
 	public void BestOn(int bestDisValue){
 		bestOn = true;
-		string bestDisValue2 = bestDisValue.ToString();
-		bestNum.text = bestDisValue2 + "M";
+		bestNum.text = bestDisValue.ToString() + "M";
 		
 
 	}

@@ -202,8 +202,7 @@ public class House : MonoBehaviour
 
     IEnumerator BgCoverOut()
     {
-        bool t = true;
-        while (t)
+        while (true)
         {
             for (int i = 0; i < bgCover.Length; i++)
             {
@@ -216,7 +215,7 @@ public class House : MonoBehaviour
                 }
             }
 
-            if ((bgCover[9].activeSelf == false) || (autoDelivery == t))
+            if ((bgCover[9].activeSelf == false) || (autoDelivery == true))
             {
                 break;
             }

@@ -533,7 +533,7 @@ public class Menu : MonoBehaviour
 
         ResultPanel.SetActive(true);
 
-        Debug.Log((int)btnCode);
+        Debug.Log(btnCode);
 
         loadDelivery = PlayerPrefs.GetInt("SaveDelivery");
         if (house.deliveryOk >= loadDelivery && house.deliveryOk > 0 && btnCode == 3)

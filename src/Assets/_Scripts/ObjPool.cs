@@ -23,7 +23,7 @@ public class ObjPool : MonoBehaviour {
  
 	public void Create(short count, GameObject InsertObj){
 		for(int i = 0; i < count; i++){
-			obj = Instantiate(InsertObj) as GameObject;
+			obj = Instantiate(InsertObj);
 			obj.transform.SetParent(identity.transform);
 			obj.transform.name = InsertObj.name + "-" + pooler.Count;
 			pooler.Add(obj);

@@ -133,14 +133,13 @@ public class Player : MonoBehaviour {
 	}
  
 	IEnumerator CreateLaser(){
-		bool tempVal = true;
 		laserNum = playerNum.ToString();
 
 		while(feverTime == true){
 			yield return new WaitForSeconds(0.2f);
 
 			for(int i = 0; i < bullets.Count; i ++){
-				if(!bullets[i].activeSelf & feverTime == tempVal){
+				if(!bullets[i].activeSelf & feverTime){
 					bullets[i].SetActive(true);
 					bullets[i].GetComponent<Spine.Unity.SkeletonAnimation>().state.SetAnimation(0, "atk_" + laserNum, true);
 					bullets[i].transform.position = firePos.position;
@@ -223,7 +222,7 @@ public class Player : MonoBehaviour {
 		failTimer = StartCoroutine(BoxTime(penaltyTime, 6));
 	}
 	public void PenaltyTime(float penaltyValue){
-		penaltyTime = (float)penaltyValue;
+		penaltyTime = penaltyValue;
 	}
 	public void EnemySweep(){
 		SoundMgr.inst.ShotSound(5);

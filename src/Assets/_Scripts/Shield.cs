@@ -17,7 +17,7 @@ public class Shield : MonoBehaviour {
             SoundMgr.inst.ShotSound(2);
 
             meteor.MonsterDie();
-            GameObject objSmoke = (GameObject)Instantiate(smokePrefab, meteorPos, Quaternion.identity);
+            GameObject objSmoke = Instantiate(smokePrefab, meteorPos, Quaternion.identity);
 
             Destroy(objSmoke, 1);
 
