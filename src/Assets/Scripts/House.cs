@@ -228,11 +228,11 @@ public class House : MonoBehaviour
         for (int i = 0; i < 3; i++)
         {
             GameObject[] inMonster = GameObject.FindGameObjectsWithTag("Meteor");          
-            foreach (GameObject inMonsterr in inMonster)
+            foreach (GameObject monster in inMonster)
             {
-                if (inMonsterr.activeSelf)
+                if (monster.activeSelf)
                 {
-                    inMonsterr.GetComponent<Meteor>().MonsterDie();
+                    monster.GetComponent<Meteor>().MonsterDie();
                 }
             }
             yield return 0;

@@ -355,7 +355,7 @@ public class Menu : MonoBehaviour
         Pause.SetActive(false);
         Time.timeScale = 1;
 
-        ReaetInGame();
+        ResetInGame();
         player.PlayerResurrection();
 
         PetBtn.SetActive(true);
@@ -397,7 +397,7 @@ public class Menu : MonoBehaviour
         RankingBtn.SetActive(false);
     }
 
-    void ReaetInGame()
+    void ResetInGame()
     {
         GameLogo.GetComponentInParent<StartGame>().enabled = true;
         GameLogo.GetComponentInParent<StartGame>().start = false;
@@ -591,7 +591,7 @@ public class Menu : MonoBehaviour
         PlayCount();
 
         Invoke("AdsDeley", 1.0f);
-        ReaetInGame();
+        ResetInGame();
 
         backBtn.SetActive(true);
         btnCode = 1;

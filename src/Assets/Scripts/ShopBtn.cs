@@ -51,7 +51,7 @@ public class ShopBtn : MonoBehaviour
     int itemLevelSum5;
     int itemLevelSum6;
 
-    int orderMeterMIn; //오더미터 거리설정
+    int orderMeterMin; //오더미터 거리설정
     int orderMeterMax;
 
     int bonusTimer; //보너스타임 시간설정
@@ -296,7 +296,7 @@ public class ShopBtn : MonoBehaviour
         }
         Item6Set(item6Value - 1);
         itemBtn[6].GetComponentInChildren<Text>().text = itemLevelSum6.ToString() + "G";
-        disMachine.OrderMeterNum(orderMeterMIn, orderMeterMax); //원, 최대
+        disMachine.OrderMeterNum(orderMeterMin, orderMeterMax); //원, 최대
         if (item6Value >= 5)
         {
             itemLevelBar06[4].color = new Color(1, 1, 1, 1);
@@ -491,37 +491,37 @@ public class ShopBtn : MonoBehaviour
         if (levelNum + 1 == 0)
         {
             itemLevelSum6 = 500;
-            orderMeterMIn = 8;
+            orderMeterMin = 8;
             orderMeterMax = 15;
         }
         else if (levelNum + 1 == 1)
         {
             itemLevelSum6 = 1000;
-            orderMeterMIn = 7;
+            orderMeterMin = 7;
             orderMeterMax = 13;
         }
         else if (levelNum + 1 == 2)
         {
             itemLevelSum6 = 2500;
-            orderMeterMIn = 7;
+            orderMeterMin = 7;
             orderMeterMax = 11;
         }
         else if (levelNum + 1 == 3)
         {
             itemLevelSum6 = 5000;
-            orderMeterMIn = 7;
+            orderMeterMin = 7;
             orderMeterMax = 9;
         }
         else if (levelNum + 1 == 4)
         {
             itemLevelSum6 = 8000;
-            orderMeterMIn = 7;
+            orderMeterMin = 7;
             orderMeterMax = 8;
         }
         else if (levelNum + 1 == 5)
         {
             itemLevelSum6 = 0;
-            orderMeterMIn = 6;
+            orderMeterMin = 6;
             orderMeterMax = 7;
         }
         PlayerPrefs.SetInt("SaveItem6", levelNum + 1);
@@ -772,7 +772,7 @@ public class ShopBtn : MonoBehaviour
                         itemLevelBar06[i].color = new Color(1, 1, 1, 1);
                         Item6Set(i);
                         itemBtn[6].GetComponentInChildren<Text>().text = itemLevelSum6.ToString() + "G";
-                        disMachine.OrderMeterNum(orderMeterMIn, orderMeterMax); //원, 최대
+                        disMachine.OrderMeterNum(orderMeterMin, orderMeterMax); //원, 최대
                         if (i == 4)
                         {
                             itembtnTemp.GetComponent<Image>().sprite = selBtn;

@@ -384,7 +384,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[9].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha13_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 9;
                 this.key.SaveCharacter(13, (int)DB.IsBuyType.Buy);
@@ -405,7 +405,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[6].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha09_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 6;
                 this.key.SaveCharacter(9, (int)DB.IsBuyType.Buy);
@@ -426,7 +426,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardPetList[4].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Pet05_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Pet;
                 this.rewardNum = 4;
                 this.key.SavePet(5, (int)DB.IsBuyType.Buy);
@@ -446,7 +446,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[3].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha04_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 3;
                 this.key.SaveCharacter(4, (int)DB.IsBuyType.Buy);
@@ -467,7 +467,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[0].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha01_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 0;
                 this.key.SaveCharacter(1, (int)DB.IsBuyType.Buy);
@@ -498,7 +498,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[8].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha11_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 8;
                 this.key.SaveCharacter(11, (int)DB.IsBuyType.Buy);
@@ -519,7 +519,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardPetList[8].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Pet09_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Pet;
                 this.rewardNum = 8;
                 this.key.SavePet(9, (int)DB.IsBuyType.Buy);
@@ -539,7 +539,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[5].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha07_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 5;
                 this.key.SaveCharacter(7, (int)DB.IsBuyType.Buy);
@@ -560,7 +560,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardPetList[3].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Pet04_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Pet;
                 this.rewardNum = 3;
                 this.key.SavePet(4, (int)DB.IsBuyType.Buy);
@@ -580,7 +580,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[2].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha03_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 2;
                 this.key.SaveCharacter(3, (int)DB.IsBuyType.Buy);
@@ -611,7 +611,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[10].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha14_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 10;
                 this.key.SaveCharacter(14, (int)DB.IsBuyType.Buy);
@@ -632,7 +632,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardPetList[7].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Pet08_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Pet;
                 this.rewardNum = 7;
                 this.key.SavePet(8, (int)DB.IsBuyType.Buy);
@@ -652,7 +652,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[4].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha06_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 4;
                 this.key.SaveCharacter(6, (int)DB.IsBuyType.Buy);
@@ -673,7 +673,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[1].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha02_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 1;
                 this.key.SaveCharacter(2, (int)DB.IsBuyType.Buy);
@@ -703,7 +703,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[15].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha19_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 15;
                 this.key.SaveCharacter(19, (int)DB.IsBuyType.Buy);
@@ -724,7 +724,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[12].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha16_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 12;
                 this.key.SaveCharacter(16, (int)DB.IsBuyType.Buy);
@@ -745,7 +745,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardPetList[9].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Pet10_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Pet;
                 this.rewardNum = 9;
                 this.key.SavePet(10, (int)DB.IsBuyType.Buy);
@@ -765,7 +765,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[7].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha10_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 7;
                 this.key.SaveCharacter(10, (int)DB.IsBuyType.Buy);
@@ -785,7 +785,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardPetList[6].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Pet07_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Pet;
                 this.rewardNum = 6;
                 this.key.SavePet(7, (int)DB.IsBuyType.Buy);
@@ -805,7 +805,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardPetList[0].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Pet01_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Pet;
                 this.rewardNum = 0;
                 this.key.SavePet(1, (int)DB.IsBuyType.Buy);
@@ -835,7 +835,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[14].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha18_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 14;
                 this.key.SaveCharacter(18, (int)DB.IsBuyType.Buy);
@@ -856,7 +856,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[11].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha15_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 11;
                 this.key.SaveCharacter(15, (int)DB.IsBuyType.Buy);
@@ -877,7 +877,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardPetList[5].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Pet06_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Pet;
                 this.rewardNum = 5;
                 this.key.SavePet(6, (int)DB.IsBuyType.Buy);
@@ -907,7 +907,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardPetList[2].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Pet03_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Pet;
                 this.rewardNum = 2;
                 this.key.SavePet(3, (int)DB.IsBuyType.Buy);
@@ -927,7 +927,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardCharacterList[13].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Cha17_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Character;
                 this.rewardNum = 13;
                 this.key.SaveCharacter(17, (int)DB.IsBuyType.Buy);
@@ -944,7 +944,7 @@ public class GoogleManager : MonoBehaviour
             {
                 rewardBox.GetComponent<RewardImage>().rewardPetList[1].gameObject.SetActive(true);
                 rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("Pet02_Name");
-                StartCoroutine(WaitSpain());
+                StartCoroutine(WaitSpine());
                 this.rewardType = (int)RewardType.Pet;
                 this.rewardNum = 1;
                 this.key.SavePet(2, (int)DB.IsBuyType.Buy);
@@ -957,7 +957,7 @@ public class GoogleManager : MonoBehaviour
 
     }
 
-    IEnumerator WaitSpain()
+    IEnumerator WaitSpine()
     {
         SoundMgr.inst.ShotSound((int)StageGameSound.RewardGet);
         rewardBox.transform.Find("Message").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("rewaedBoxMessageGift");
@@ -979,7 +979,7 @@ public class GoogleManager : MonoBehaviour
     public void RewardBoxExit()
     {
         SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
-        StartCoroutine(ExitSpain());
+        StartCoroutine(ExitSpine());
 
         if (this.rewardType == (int)RewardType.Character)
         {
@@ -1020,7 +1020,7 @@ public class GoogleManager : MonoBehaviour
 
     }
 
-    IEnumerator ExitSpain() // 보상 창이 사라지는 연출
+    IEnumerator ExitSpine() // 보상 창이 사라지는 연출
     {
         rewardBox.SetActive(false);
         Spine.TrackEntry track = rewardBase.AnimationState.SetAnimation(0, "idle_2", false);
@@ -1037,7 +1037,7 @@ public class GoogleManager : MonoBehaviour
         {
             rewardBox.GetComponent<RewardImage>().stageList[0].gameObject.SetActive(true);
             rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("stageName1");
-            StartCoroutine(WaitSpain());
+            StartCoroutine(WaitSpine());
             rewardBox.transform.Find("Message").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("rewaedBoxMessageStage");
             this.rewardType = (int)RewardType.Stage;
             this.rewardNum = 0;
@@ -1046,7 +1046,7 @@ public class GoogleManager : MonoBehaviour
         {
             rewardBox.GetComponent<RewardImage>().stageList[1].gameObject.SetActive(true);
             rewardBox.transform.Find("Name").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("stageName2");
-            StartCoroutine(WaitSpain());
+            StartCoroutine(WaitSpine());
             rewardBox.transform.Find("Message").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("rewaedBoxMessageStage");
             this.rewardType = (int)RewardType.Stage;
             this.rewardNum = 1;
