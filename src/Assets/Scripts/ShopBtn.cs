@@ -121,7 +121,7 @@ public class ShopBtn : MonoBehaviour
 
     public void BuyLog(int btnNum, int chaValue)
     {
-        if (chaValue == 2)
+        if (chaValue == (int)DB.IsBuyType.Buy)
         {
             chaBtn[btnNum].GetComponent<Image>().sprite = selBtn;
             chaBtn[btnNum].GetComponent<Image>().color = new Color(0.6078f, 0.6078f, 0.6078f, 1);
@@ -144,7 +144,7 @@ public class ShopBtn : MonoBehaviour
 
     public void PetBuyLog(int petbtnNum, int petValue)
     {
-        if (petValue == 2)
+        if (petValue == (int)DB.IsBuyType.Buy)
         {
             petBtn[petbtnNum].GetComponent<Image>().sprite = selBtn;
             petBtn[petbtnNum].GetComponent<Image>().color = new Color(0.6078f, 0.6078f, 0.6078f, 1);
@@ -166,7 +166,7 @@ public class ShopBtn : MonoBehaviour
 
     public void Cashtem1Log(int cash1Value)
     {
-        if (cash1Value == 2)
+        if (cash1Value == (int)DB.IsBuyType.Buy)
         {
             cashBtn[0].GetComponent<Image>().sprite = selBtn;
             cashBtn[0].GetComponent<Image>().color = new Color(0.6078f, 0.6078f, 0.6078f, 1);
@@ -178,7 +178,7 @@ public class ShopBtn : MonoBehaviour
 
     public void Cashtem2Log(int cash2Value)
     {
-        if (cash2Value == 2)
+        if (cash2Value == (int)DB.IsBuyType.Buy)
         {
             cashBtn[1].GetComponent<Image>().sprite = selBtn;
             cashBtn[1].GetComponent<Image>().color = new Color(0.6078f, 0.6078f, 0.6078f, 1);
@@ -190,7 +190,7 @@ public class ShopBtn : MonoBehaviour
     // 아이템1 - 충돌 / 아이템2 - 자석 / 아이템3 - 공격 / 아이템4 - 쉴드 / 아이템 5 - 보너스 / 아이템6 - 오더미터
     public void item0Log(int item0Value)
     {
-        if (item0Value == 2)
+        if (item0Value == (int)DB.IsBuyType.Buy)
         {
             itemBtn[0].GetComponent<Image>().sprite = selBtn;
             itemBtn[0].GetComponent<Image>().color = new Color(0.6078f, 0.6078f, 0.6078f, 1);
@@ -537,7 +537,7 @@ public class ShopBtn : MonoBehaviour
             cashbtnTemp.GetComponent<Image>().sprite = selBtn;
             cashbtnTemp.GetComponent<Image>().color = new Color(0.6078f, 0.6078f, 0.6078f, 1);
             cashbtnTemp.GetComponentInChildren<Text>().text = string.Empty;
-            PlayerPrefs.SetInt("SaveAdOut", 2);
+            PlayerPrefs.SetInt("SaveAdOut", (int)DB.IsBuyType.Buy);
             PlayerPrefs.Save();
             menu.AdsOut();
         }
@@ -546,7 +546,7 @@ public class ShopBtn : MonoBehaviour
             cashbtnTemp.GetComponent<Image>().sprite = selBtn;
             cashbtnTemp.GetComponent<Image>().color = new Color(0.6078f, 0.6078f, 0.6078f, 1);
             cashbtnTemp.GetComponentInChildren<Text>().text = string.Empty;
-            PlayerPrefs.SetInt("SaveCoinDouble", 2);
+            PlayerPrefs.SetInt("SaveCoinDouble", (int)DB.IsBuyType.Buy);
             PlayerPrefs.Save();
             player.CoinDouble();
         }
@@ -584,7 +584,7 @@ public class ShopBtn : MonoBehaviour
         {
             SoundMgr.inst.ShotSound(6);
             popUp.GetComponentInChildren<Text>().text = LanguageMng.Instance.GetLanguangString("popUpMessagePaymentComplete");
-            BuyLog(numTemp, 2);
+            BuyLog(numTemp, (int)DB.IsBuyType.Buy);
             btnTemp.GetComponent<Image>().sprite = selBtn;
             btnTemp2.GetComponent<Image>().color = new Color(0.6078f, 0.6078f, 0.6078f, 1);
             btnTemp.GetComponent<Image>().color = new Color(1, 1, 0, 1);
@@ -601,7 +601,7 @@ public class ShopBtn : MonoBehaviour
             PlayerPrefs.SetString("Coin", coinText.text);
             PlayerPrefs.Save();
 
-            key.SaveCharacter(numTemp, 2);
+            key.SaveCharacter(numTemp, (int)DB.IsBuyType.Buy);
             key.SavePlayCharacter(numTemp);
         }
         //펫 구매
@@ -609,7 +609,7 @@ public class ShopBtn : MonoBehaviour
         {
             SoundMgr.inst.ShotSound(6);
             popUp.GetComponentInChildren<Text>().text = LanguageMng.Instance.GetLanguangString("popUpMessagePaymentComplete");
-            PetBuyLog(numTemp, 2);
+            PetBuyLog(numTemp, (int)DB.IsBuyType.Buy);
             petbtnTemp.GetComponent<Image>().sprite = selBtn;
             petbtnTemp2.GetComponent<Image>().color = new Color(0.6078f, 0.6078f, 0.6078f, 1);
             petbtnTemp.GetComponent<Image>().color = new Color(1, 1, 0.0f, 1);
@@ -625,7 +625,7 @@ public class ShopBtn : MonoBehaviour
             coinText.text = coin.ToString();
             PlayerPrefs.SetString("Coin", coinText.text);
             PlayerPrefs.Save();
-            key.SavePet(numTemp, 2);
+            key.SavePet(numTemp, (int)DB.IsBuyType.Buy);
             key.SavePlayPet(numTemp);
         }
         //업그레이드 구매
@@ -659,7 +659,7 @@ public class ShopBtn : MonoBehaviour
                 itembtnTemp.GetComponent<Image>().sprite = selBtn;
                 itembtnTemp.GetComponent<Image>().color = new Color(0.6078f, 0.6078f, 0.6078f, 1);
                 itembtnTemp.GetComponentInChildren<Text>().text = string.Empty;
-                PlayerPrefs.SetInt("SaveItem0", 2);
+                PlayerPrefs.SetInt("SaveItem0", (int)DB.IsBuyType.Buy);
                 PlayerPrefs.Save();
                 ObjectGenerator.instance.itemPool3.Pop();
             }
