@@ -388,7 +388,7 @@ public class TextChange : MonoBehaviour {
     //배너 클릭
     public void Banner1()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
 
         if(langCode != 0)
         {
@@ -402,7 +402,7 @@ public class TextChange : MonoBehaviour {
     }
     public void Banner2()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         if(langCode != 0)
         {
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.elvitec.dvjump.google.gl");
@@ -416,7 +416,7 @@ public class TextChange : MonoBehaviour {
 
     public void Banner3()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         if (langCode != 0)
         {
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.elvitec.captainheroes.google.gl");
@@ -430,7 +430,7 @@ public class TextChange : MonoBehaviour {
 
     public void Banner4()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         if (langCode != 0)
         {
             Application.OpenURL("https://play.google.com/store/apps/details?id=com.elvitec.knight.google.gl");

@@ -148,7 +148,7 @@ public class StageSelect : MonoBehaviour {
     }
 
     public void Stage1() {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         stage = 1;
         StageChange1();
         selectCheck();
@@ -158,7 +158,7 @@ public class StageSelect : MonoBehaviour {
     }
 
     public void Stage2() {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         stage = 2;
         StageChange2();
         selectCheck();
@@ -168,7 +168,7 @@ public class StageSelect : MonoBehaviour {
     }
 
     public void Stage3() {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         stage = 3;
         StageChange3();
         selectCheck();

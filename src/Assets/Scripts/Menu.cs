@@ -206,7 +206,7 @@ public class Menu : MonoBehaviour
 
     void CoinMinus()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         transform.Find("AutoDelivery").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("popUpMessageLackCoin");
 
         AutoDelivery[0].SetActive(false);
@@ -232,7 +232,7 @@ public class Menu : MonoBehaviour
     public void AutoDeliveryStart1()
     {
         StopCoroutine("AutoDeliverySelect");
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         if (player.coin >= 50)
         {
             player.CoinAdd(-50);
@@ -246,7 +246,7 @@ public class Menu : MonoBehaviour
     public void AutoDeliveryStart2()
     {
         StopCoroutine("AutoDeliverySelect");
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         if (player.coin >= 150)
         {
             player.CoinAdd(-150);
@@ -260,7 +260,7 @@ public class Menu : MonoBehaviour
     public void AutoDeliveryStart3()
     {
         StopCoroutine("AutoDeliverySelect");
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         if (player.coin >= 300)
         {
             player.CoinAdd(-300);
@@ -274,7 +274,7 @@ public class Menu : MonoBehaviour
     public void AutoDeliveryMovie()
     {
         StopCoroutine("AutoDeliverySelect");
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         Time.timeScale = 0;
         ads.ShowUnityAds(2);
     }
@@ -700,7 +700,7 @@ public class Menu : MonoBehaviour
     }
     public void BestRecordBtn()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         ResultPanel.transform.Find("Index").gameObject.SetActive(true);
         ResultList.transform.Find("DeliveryNum").gameObject.SetActive(true);
         ResultList.transform.Find("DistanceNum").gameObject.SetActive(true);
@@ -716,7 +716,7 @@ public class Menu : MonoBehaviour
     }
     public void ReturnBtn()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         AdsCheck(3);
         if (btnCode == 0 | btnCode == 4)
         {
@@ -742,7 +742,7 @@ public class Menu : MonoBehaviour
 
     public void ReStartBtn()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         backBtn.SetActive(false); PlayBtn.SetActive(false);
         ResultPanel.SetActive(false);
         Result2.SetActive(false);
@@ -808,7 +808,7 @@ public class Menu : MonoBehaviour
     }
     public void ContinueBack()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         ContinuePanel.SetActive(false);
         ContinuePanel.transform.Find("Cover").gameObject.SetActive(false);
         BestDeliveryText.SetActive(true);
@@ -827,7 +827,7 @@ public class Menu : MonoBehaviour
         {
             btnCode = 0;
         }
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         BestDistanceText.SetActive(false);
         BestDeliveryText.SetActive(false);
         googleManager.GooglePlayBtnReset();
@@ -860,7 +860,7 @@ public class Menu : MonoBehaviour
         {
             btnCode = 0;
         }
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         BestDistanceText.SetActive(false);
         BestDeliveryText.SetActive(false);
         googleManager.GooglePlayBtnReset();
@@ -895,7 +895,7 @@ public class Menu : MonoBehaviour
         {
             btnCode = 0;
         }
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         BestDistanceText.SetActive(false);
         BestDeliveryText.SetActive(false);
         googleManager.GooglePlayBtnReset();
@@ -930,7 +930,7 @@ public class Menu : MonoBehaviour
         {
             btnCode = 0;
         }
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         BestDistanceText.SetActive(false);
         BestDeliveryText.SetActive(false);
         googleManager.GooglePlayBtnReset();
@@ -965,7 +965,7 @@ public class Menu : MonoBehaviour
         {
             btnCode = 0;
         }
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         BestDistanceText.SetActive(false);
         BestDeliveryText.SetActive(false);
         googleManager.GooglePlayBtnReset();
@@ -993,7 +993,7 @@ public class Menu : MonoBehaviour
 
     public void SoundBtn()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         if (soundStatus == true)
         {
             key.SaveSoundStatus(0);
@@ -1014,7 +1014,7 @@ public class Menu : MonoBehaviour
     public void Stop()
     {
         btnCode = 4;
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         Pause.SetActive(true);
         player.touchPause.SetActive(false);
         Time.timeScale = 0;
@@ -1030,12 +1030,12 @@ public class Menu : MonoBehaviour
             Time.timeScale = 1f;
         }        
         btnCode = 3;
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         Pause.SetActive(false);
     }
     public void Exit()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         Pause.SetActive(false);
         Time.timeScale = 1;
     }
@@ -1151,13 +1151,13 @@ public class Menu : MonoBehaviour
     }
     public void QuiteYes_Btn()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         Application.Quit();
     }
 
     public void QuiteMoreGames_Btn()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         PopupBtn.SetActive(false);
         PopupBtn.transform.Find("Ok").gameObject.SetActive(false);
         PopupBtn.transform.Find("Yes").gameObject.SetActive(true);
@@ -1171,7 +1171,7 @@ public class Menu : MonoBehaviour
 
     public void QuiteNo_Btn()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         PopupBtn.SetActive(false);
         PopupBtn.transform.Find("Ok").gameObject.SetActive(false);
         PopupBtn.transform.Find("Yes").gameObject.SetActive(true);
@@ -1189,7 +1189,7 @@ public class Menu : MonoBehaviour
 
     public void LockStage2()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         StartBtn.SetActive(false);
         this.PopupBtn.SetActive(true);
         this.PopupBtn.transform.Find("ShopIndex").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("stageNotice1");
@@ -1200,7 +1200,7 @@ public class Menu : MonoBehaviour
 
     public void LockStage3()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         StartBtn.SetActive(false);
         this.PopupBtn.SetActive(true);
         this.PopupBtn.transform.Find("ShopIndex").GetComponent<Text>().text = LanguageMng.Instance.GetLanguangString("stageNotice2");

@@ -562,7 +562,7 @@ public class ShopBtn : MonoBehaviour
     //팝업창에 있는 버튼은 코인이 충분하지 않은 경우 "Charge"로 변함
     public void Continue()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         popUp.GetComponentInChildren<Text>().text = LanguageMng.Instance.GetLanguangString("popUpMessagePaymentCancle");
         popUp.transform.Find("Ok").gameObject.SetActive(true);
         popUp.transform.Find("Yes").gameObject.SetActive(false);
@@ -788,7 +788,7 @@ public class ShopBtn : MonoBehaviour
 
     public void Exit()
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
 
         popUp.SetActive(false);
         popUp.transform.Find("Ok").gameObject.SetActive(false);
@@ -817,7 +817,7 @@ public class ShopBtn : MonoBehaviour
     //아이템 버튼을 클릭하면 팝업창 온
     public void ItemClicked(int num)
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         numTemp = num;
         group = 2;
         itembtnTemp = itemBtn[num];
@@ -866,7 +866,7 @@ public class ShopBtn : MonoBehaviour
     }
     public void CashClicked(int num)
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         numTemp = num;
         group = 1;
         cashbtnTemp = cashBtn[num];
@@ -913,7 +913,7 @@ public class ShopBtn : MonoBehaviour
     }
     public void ButtonClicked(int num)
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         numTemp = num;
         group = 0;
         btnTemp = chaBtn[num];
@@ -996,7 +996,7 @@ public class ShopBtn : MonoBehaviour
     }
     public void PetClicked(int num)
     {
-        SoundMgr.inst.ShotSound(4);
+        SoundMgr.inst.ShotSound((int)StageGameSound.ConfirmButton);
         numTemp = num;
         group = 3;
         petbtnTemp = petBtn[num];
